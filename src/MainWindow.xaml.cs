@@ -6,12 +6,23 @@ using Avalonia.Data;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml.MarkupExtensions;
 using Avalonia.Media.Immutable;
+using Avalonia.Styling;
 
 namespace VDF.GUI.Views;
 /// <summary>
 /// MainWindow View and Logic
 /// </summary>
 public partial class MainWindow : Window {
+	/// <summary>
+	/// Shows a slider whose track buttons are built by CreateTrackTemplate.
+	/// </summary>
+	public MainWindow() {
+		Styles.Add(new Style(x => x.OfType<Slider>().Template().OfType<RepeatButton>()) {
+			Setters = { new Setter(TemplateProperty, CreateTrackTemplate()) }
+		});
+		Content = new Slider();
+	}
+
 	/// <summary>
 	/// Builds a slider track: a transparent focus area stretched 10 pixels above and below the
 	/// track, so it is larger than the thin visible bar, and a vertically centred bar whose height
