@@ -5,6 +5,7 @@ using Avalonia.Controls.Templates;
 using Avalonia.Data;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml.MarkupExtensions;
+using Avalonia.Media;
 using Avalonia.Media.Immutable;
 using Avalonia.Styling;
 
@@ -36,7 +37,7 @@ public partial class MainWindow : Window {
 					// background.
 					Name = "FocusTarget",
 					Margin = new Thickness(0, -10, 0, -10),
-					Background = new ImmutableSolidColorBrush(0x00FFFFFFu)
+					Background = new ImmutableSolidColorBrush(Colors.Transparent)
 				}.RegisterInNameScope(scope),
 				new Border {
 					Name = "TrackBackground",
@@ -58,7 +59,7 @@ public partial class MainWindow : Window {
 				new Border {
 					Name = "FocusTarget",
 					Margin = new Thickness(0, -10, 0, -10),
-					Background = new ImmutableSolidColorBrush(0x00FFFFFFu)
+					Background = new ImmutableSolidColorBrush(Colors.Transparent)
 				}.RegisterInNameScope(scope),
 				new Border {
 					Name = "TrackBackground",
